@@ -1,6 +1,9 @@
 namespace IxsaNor
 {
 	using System;
+	using System.Configuration;
+	using System.Net;
+	using System.Net.Sockets;
 	using System.Windows.Forms;
 	using System.Windows.Forms.DataVisualization.Charting;
 	
@@ -639,6 +642,119 @@ namespace IxsaNor
 					MessageBox.Show("获取曲线失败，请重试", "ERROR");
 				}
 			}
+		}
+
+		/// <summary>
+		/// Command codes of the controller link: byte 14 of a request, byte 0 of its reply.
+		/// </summary>
+		public enum _CMD_XXX_XX : byte
+		{
+			_CMD_SEARCH = 1,
+			_CMD_MAN2_GET_MC_CURVE = 0x21,
+			_CMD_MAN2_GET_MG_LINE_CURVE = 0x22
+		}
+
+		// One Ethernet frame each. The link thread sends sendBuffer[0..sendCount) while sendFlag is
+		// 1, and fills receiveBuffer, setting receiveCount last, while receiveFlag is 1.
+		private byte[] sendBuffer = new byte[1514];
+		private byte[] receiveBuffer = new byte[1514];
+		private volatile int sendCount;
+		private volatile int sendFlag;
+		private volatile int receiveCount;
+		private volatile int receiveFlag;
+
+		public PLC_Bronze100()
+		{
+			this.InitializeComponent();
+			new System.Threading.Thread(this.linkThread) { IsBackground = true }.Start();
+		}
+
+		/// <summary>
+		/// Sends each request over UDP to the controllers' endpoint from App.config. A datagram that
+		/// arrives while receiveFlag is 1 waits until receiveCount is 0; while it is 0 it is dropped.
+		/// </summary>
+		private void linkThread()
+		{
+			using (UdpClient udp = new UdpClient(0))
+			{
+				udp.EnableBroadcast = true;
+				IPEndPoint plc = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["PlcAddress"]), Convert.ToInt32(ConfigurationManager.AppSettings["PlcPort"]));
+				IPEndPoint from = null;
+				while (!this.IsDisposed)
+				{
+					if (this.sendFlag == 1)
+					{
+						udp.Send(this.sendBuffer, this.sendCount, plc);
+						this.sendFlag = 0;
+					}
+					if (udp.Available > 0 && (this.receiveFlag == 0 || this.receiveCount == 0))
+					{
+						byte[] data = udp.Receive(ref from);
+						if (this.receiveFlag == 1)
+						{
+							Array.Copy(data, this.receiveBuffer, Math.Min(data.Length, this.receiveBuffer.Length));
+							this.receiveCount = data.Length;
+						}
+					}
+					else
+					{
+						System.Threading.Thread.Sleep(1);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// 1: the reply carries the command and MAC that were sent. 2: the selected controller
+		/// answered another command, which is reported here. 0: nothing usable arrived.
+		/// </summary>
+		private int checkPlcRespCmdMAC()
+		{
+			if (this.receiveCount < 7)
+			{
+				return 0;
+			}
+			for (int i = 1; i < 7; i++)
+			{
+				if (this.receiveBuffer[i] != this.sendBuffer[14 + i])
+				{
+					return 0;
+				}
+			}
+			if (this.receiveBuffer[0] != this.sendBuffer[14])
+			{
+				MessageBox.Show("设备返回的命令不符", "ERROR");
+				return 2;
+			}
+			return 1;
+		}
+
+		/// <summary>
+		/// Asks every controller for its MAC and lists each one that answers within about a second.
+		/// </summary>
+		private void Button_SearchClick(object sender, EventArgs e)
+		{
+			this.listBox_PLC.Items.Clear();
+			this.sendBuffer[14] = Convert.ToByte(_CMD_XXX_XX._CMD_SEARCH);
+			MyTool.getMacFromString(this.sendBuffer, 15, "FF-FF-FF-FF-FF-FF");
+			this.sendCount = 21;
+			this.receiveCount = 0;
+			this.receiveFlag = 1;
+			this.sendFlag = 1;
+			for (int k = 0; k < 1000; k++)
+			{
+				System.Threading.Thread.Sleep(1);
+				if (this.receiveCount != 0)
+				{
+					string mac = BitConverter.ToString(this.receiveBuffer, 1, 6);
+					if (this.receiveCount >= 7 && this.receiveBuffer[0] == this.sendBuffer[14] && !this.listBox_PLC.Items.Contains(mac))
+					{
+						this.listBox_PLC.Items.Add(mac);
+					}
+					this.receiveCount = 0;
+				}
+			}
+			this.receiveFlag = 0;
 		}
 	}
 }

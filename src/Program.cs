@@ -1,0 +1,15 @@
+namespace IxsaNor
+{
+	using System;
+	using System.Windows.Forms;
+
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.Run(new PLC_Bronze100());
+		}
+	}
+}
