@@ -48,16 +48,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
 			e.Graphics.DrawRectangle(Pens.Gray, plot);
 			AxisScaleView view = this.ChartAreas[0].AxisX.ScaleView;
 			double xMin = view.ViewMinimum, xMax = view.ViewMaximum;
-			List<DataPoint> shown = this.AllPoints.Where(p => p.XValue >= xMin && p.XValue <= xMax).ToList();
-			if (shown.Count == 0 || xMax <= xMin)
+			List<DataPoint>[] shown = this.Series.Select(s => s.Points.Where(p => p.XValue >= xMin && p.XValue <= xMax).ToList()).ToArray();
+			List<double> ys = shown.SelectMany(points => points).Select(p => p.YValues[0]).ToList();
+			if (ys.Count == 0 || xMax <= xMin)
 			{
 				return;
 			}
-			double yMin = shown.Min(p => p.YValues[0]), yMax = shown.Max(p => p.YValues[0]);
+			double yMin = ys.Min(), yMax = ys.Max();
 			double yRange = yMax > yMin ? yMax - yMin : 1.0;
-			for (int i = 0; i < this.Series.Count; i++)
+			for (int i = 0; i < shown.Length; i++)
 			{
-				PointF[] line = this.Series[i].Points.Where(p => p.XValue >= xMin && p.XValue <= xMax).Select(p => new PointF(
+				PointF[] line = shown[i].Select(p => new PointF(
 					(float)(plot.Left + (p.XValue - xMin) / (xMax - xMin) * plot.Width),
 					(float)(plot.Bottom - (p.YValues[0] - yMin) / yRange * plot.Height))).ToArray();
 				if (line.Length > 1)
