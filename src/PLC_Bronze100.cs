@@ -268,9 +268,8 @@ namespace IxsaNor
 
 		/// <summary>
 		/// The mouse wheel zooms the X axis around the centre of the current view by a factor of
-		/// 1.1. For example, a 0..100 view zooms in to about 4.55..95.45. Scrolling down re-zooms
-		/// to the same range, so it does not zoom out and only records another view in ScaleView
-		/// history.
+		/// 1.1. For example, a 0..100 view zooms in to about 4.55..95.45. Scrolling down zooms out
+		/// by the same factor.
 		/// </summary>
 		private void chart_Curve_MouseWheel(object sender, MouseEventArgs e)
 		{
@@ -287,7 +286,7 @@ namespace IxsaNor
 				axisX.ScaleView.Zoom(num3 - num5 / 2.0, num3 + num5 / 2.0);
 				return;
 			}
-			axisX.ScaleView.Zoom(num3 - num4 / 2.0, num3 + num4 / 2.0);
+			axisX.ScaleView.Zoom(num3 - num4 * num2 / 2.0, num3 + num4 * num2 / 2.0);
 		}
 
 		private void Chart_CurveDoubleClick(object sender, EventArgs e)

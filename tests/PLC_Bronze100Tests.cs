@@ -83,6 +83,10 @@ namespace IxsaNor.Tests
 				Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
 				Assert.Equal(50 - 50 / 1.1, view.ViewMinimum, 9);
 				Assert.Equal(50 + 50 / 1.1, view.ViewMaximum, 9);
+				Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+				Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+				Assert.Equal(-5, view.ViewMinimum, 9);
+				Assert.Equal(105, view.ViewMaximum, 9);
 				Raise(chart, "OnDoubleClick", EventArgs.Empty);
 				Assert.Equal(0, view.ViewMinimum);
 				Assert.Equal(100, view.ViewMaximum);
