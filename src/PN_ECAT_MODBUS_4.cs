@@ -12,7 +12,7 @@ namespace IxsaNor
         public struct ConfigParm
         {
             [MarshalAs(UnmanagedType.ByValArray, SizeConst=4)]
-            public PN_ECAT_MODBUS_4.ConfigParm_One[] list;
+            public ConfigParm_One[] list;
         }
 
         public struct ConfigParm_ModCmd
@@ -42,7 +42,7 @@ namespace IxsaNor
             /// occupy space in the marshalled block.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst=0x40)]
-            public PN_ECAT_MODBUS_4.ConfigParm_ModCmd[] cmdList;
+            public ConfigParm_ModCmd[] cmdList;
         }
 
         public enum SG_CMD_XX : byte
