@@ -273,20 +273,20 @@ namespace IxsaNor
 		/// </summary>
 		private void chart_Curve_MouseWheel(object sender, MouseEventArgs e)
 		{
-			int num = e.Delta;
-			double num2 = 1.1;
+			int delta = e.Delta;
+			double factor = 1.1;
 			Axis axisX = this.chart_OneMcCurve.ChartAreas[0].AxisX;
 			double viewMinimum = axisX.ScaleView.ViewMinimum;
 			double viewMaximum = axisX.ScaleView.ViewMaximum;
-			double num3 = (viewMinimum + viewMaximum) / 2.0;
-			double num4 = viewMaximum - viewMinimum;
-			double num5 = num4 / num2;
-			if (num > 0)
+			double center = (viewMinimum + viewMaximum) / 2.0;
+			double width = viewMaximum - viewMinimum;
+			double zoomedWidth = width / factor;
+			if (delta > 0)
 			{
-				axisX.ScaleView.Zoom(num3 - num5 / 2.0, num3 + num5 / 2.0);
+				axisX.ScaleView.Zoom(center - zoomedWidth / 2.0, center + zoomedWidth / 2.0);
 				return;
 			}
-			axisX.ScaleView.Zoom(num3 - num4 * num2 / 2.0, num3 + num4 * num2 / 2.0);
+			axisX.ScaleView.Zoom(center - width * factor / 2.0, center + width * factor / 2.0);
 		}
 
 		private void Chart_CurveDoubleClick(object sender, EventArgs e)
