@@ -117,12 +117,12 @@ namespace IxsaNor
 					}
 					// Capacity for the whole curve is 1,048,576 sections. Each section is a speed
 					// (double) and a step count (uint).
-					double[] array10 = new double[1048576];
-					uint[] array11 = new uint[1048576];
-					long num10 = 0L;
+					double[] speeds = new double[1048576];
+					uint[] steps = new uint[1048576];
+					long sectionCount = 0L;
 					for (;;)
 					{
-						if (num10 == 0L)
+						if (sectionCount == 0L)
 						{
 							this.sendBuffer[21] = 0;
 						}
@@ -155,14 +155,14 @@ namespace IxsaNor
 							// The code treats a return of 1 as a valid reply for this command and
 							// MAC, and 2 as a case that ends the method silently. Any other value
 							// retries.
-							int num11 = this.checkPlcRespCmdMAC();
-							if (num11 == 1)
+							int resp = this.checkPlcRespCmdMAC();
+							if (resp == 1)
 							{
 								// Byte 10 holds the section count in this reply, at most 255. Each
 								// section takes 12 bytes from offset 11: a double speed, then a
 								// uint32 step count at +8. Both the curve buffer and the reply
 								// must hold them all.
-								if (num10 + this.receiveBuffer[10] > array10.Length || 11 + 12 * this.receiveBuffer[10] > this.receiveBuffer.Length)
+								if (sectionCount + this.receiveBuffer[10] > speeds.Length || 11 + 12 * this.receiveBuffer[10] > this.receiveBuffer.Length)
 								{
 									MessageBox.Show("曲线发生错误", "ERROR");
 									return;
@@ -170,8 +170,8 @@ namespace IxsaNor
 								i = 0;
 								while (i < this.receiveBuffer[10])
 								{
-									array10[num10 + i] = BitConverter.ToDouble(this.receiveBuffer, 11 + 12 * i);
-									array11[num10 + i] = BitConverter.ToUInt32(this.receiveBuffer, 19 + 12 * i);
+									speeds[sectionCount + i] = BitConverter.ToDouble(this.receiveBuffer, 11 + 12 * i);
+									steps[sectionCount + i] = BitConverter.ToUInt32(this.receiveBuffer, 19 + 12 * i);
 									i++;
 								}
 								// Byte 7 marks the last section when it is 0. A value of 127
@@ -195,32 +195,32 @@ namespace IxsaNor
 									int num16 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] + 16);
 									int num17 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] + 20);
 									int num18 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] + 24);
-									double num19 = 0.0;
-									double num20 = 0.0;
+									double time = 0.0;
+									double stepTotal = 0.0;
 									i = 0;
 									// Time advances by 1 / speed per step, so X is time in the
 									// same units as speed. For example, 100 steps at speed 50 add
 									// 2.0 to X. A speed of 0 gives an infinite X.
-									while (i < num10 + this.receiveBuffer[10])
+									while (i < sectionCount + this.receiveBuffer[10])
 									{
-										int num21 = 0;
-										while (num21 < array11[i])
+										int step = 0;
+										while (step < steps[i])
 										{
-											this.chart_OneMcCurve.Series[0].Points.AddXY(num19, array10[i]);
-											num20 += 1.0;
-											this.chart_OneMcCurve.Series[1].Points.AddXY(num19, num20);
+											this.chart_OneMcCurve.Series[0].Points.AddXY(time, speeds[i]);
+											stepTotal += 1.0;
+											this.chart_OneMcCurve.Series[1].Points.AddXY(time, stepTotal);
 											// A speed of 0 makes every later point an infinity.
-											num19 += 1.0 / array10[i];
-											num21++;
+											time += 1.0 / speeds[i];
+											step++;
 										}
 										i++;
 									}
 									this.textBox_OneMcCurve_Len.Text = string.Concat(new object[]
 									{
 										"s: ",
-										num20,
+										stepTotal,
 										"  section: ",
-										num10 + this.receiveBuffer[10],
+										sectionCount + this.receiveBuffer[10],
 										"  idxS0: ",
 										num12,
 										"  idxS1: ",
@@ -246,10 +246,10 @@ namespace IxsaNor
 								}
 								// Advances the write position so the next section follows the ones
 								// already stored.
-								num10 += this.receiveBuffer[10];
+								sectionCount += this.receiveBuffer[10];
 								break;
 							}
-							else if (num11 == 2)
+							else if (resp == 2)
 							{
 								return;
 							}
@@ -462,12 +462,12 @@ namespace IxsaNor
 						array16[num16] = array2[i];
 						i++;
 					}
-					double[,] array17 = new double[3, 1048576];
-					int[,] array18 = new int[3, 1048576];
-					long num17 = 0L;
+					double[,] speeds = new double[3, 1048576];
+					int[,] steps = new int[3, 1048576];
+					long sectionCount = 0L;
 					// The ratios are parsed again here for scaling. Received speeds and plotted
 					// positions are multiplied by them.
-					double[] array19 = new double[]
+					double[] ratios = new double[]
 					{
 						Convert.ToDouble(this.textBox_MgLineCurve_RatioX.Text),
 						Convert.ToDouble(this.textBox_MgLineCurve_RatioY.Text),
@@ -475,7 +475,7 @@ namespace IxsaNor
 					};
 					for (;;)
 					{
-						if (num17 == 0L)
+						if (sectionCount == 0L)
 						{
 							this.sendBuffer[21] = 0;
 						}
@@ -501,13 +501,13 @@ namespace IxsaNor
 							}
 							this.sendFlag = 0;
 							this.receiveFlag = 0;
-							int num18 = this.checkPlcRespCmdMAC();
-							if (num18 == 1)
+							int resp = this.checkPlcRespCmdMAC();
+							if (resp == 1)
 							{
 								// Each section carries three 12-byte records, one per axis,
 								// interleaved as section i, axis l at record i * 3 + l. Step
 								// counts here are signed int32, and the sign gives the direction.
-								if (num17 + this.receiveBuffer[10] > array17.GetLength(1) || 11 + 12 * this.receiveBuffer[10] * 3 > this.receiveBuffer.Length)
+								if (sectionCount + this.receiveBuffer[10] > speeds.GetLength(1) || 11 + 12 * this.receiveBuffer[10] * 3 > this.receiveBuffer.Length)
 								{
 									MessageBox.Show("曲线发生错误", "ERROR");
 									return;
@@ -517,9 +517,9 @@ namespace IxsaNor
 								{
 									for (int l = 0; l < 3; l++)
 									{
-										array17[l, num17 + i] = BitConverter.ToDouble(this.receiveBuffer, 11 + 12 * (i * 3 + l));
-										array17[l, num17 + i] *= array19[l];
-										array18[l, num17 + i] = BitConverter.ToInt32(this.receiveBuffer, 19 + 12 * (i * 3 + l));
+										speeds[l, sectionCount + i] = BitConverter.ToDouble(this.receiveBuffer, 11 + 12 * (i * 3 + l));
+										speeds[l, sectionCount + i] *= ratios[l];
+										steps[l, sectionCount + i] = BitConverter.ToInt32(this.receiveBuffer, 19 + 12 * (i * 3 + l));
 									}
 									i++;
 								}
@@ -543,51 +543,51 @@ namespace IxsaNor
 									int num23 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] * 3 + 16);
 									int num24 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] * 3 + 20);
 									int num25 = BitConverter.ToInt32(this.receiveBuffer, 11 + 12 * this.receiveBuffer[10] * 3 + 24);
-									double[] array20 = new double[3];
-									double num26 = 0.0;
+									double[] stepTotals = new double[3];
+									double sectionStart = 0.0;
 									i = 0;
 									// All three axes start each section at the same time. The next
 									// section starts at the latest finishing axis, so shorter axes
 									// leave gaps rather than drifting apart.
-									while (i < num17 + this.receiveBuffer[10])
+									while (i < sectionCount + this.receiveBuffer[10])
 									{
-										double num27 = 0.0;
-										double[] array21 = new double[3];
+										double sectionEnd = 0.0;
+										double[] times = new double[3];
 										for (int l = 0; l < 3; l++)
 										{
-											array21[l] = num26;
-											if (array18[l, i] > 0)
+											times[l] = sectionStart;
+											if (steps[l, i] > 0)
 											{
-												for (int m = 0; m < array18[l, i]; m++)
+												for (int m = 0; m < steps[l, i]; m++)
 												{
-													this.chart_MgLineCurve.Series[l].Points.AddXY(array21[l], array17[l, i]);
-													array20[l] += 1.0;
-													this.chart_MgLineCurve.Series[3 + l].Points.AddXY(array21[l], array20[l] * array19[l]);
+													this.chart_MgLineCurve.Series[l].Points.AddXY(times[l], speeds[l, i]);
+													stepTotals[l] += 1.0;
+													this.chart_MgLineCurve.Series[3 + l].Points.AddXY(times[l], stepTotals[l] * ratios[l]);
 													// Time per step uses the scaled speed, 1 / (speed *
 													// ratio). A ratio or speed of 0 yields infinite
 													// time.
-													array21[l] += 1.0 / array17[l, i];
+													times[l] += 1.0 / speeds[l, i];
 												}
 											}
-											else if (array18[l, i] < 0)
+											else if (steps[l, i] < 0)
 											{
-												for (int m = 0; m < 0 - array18[l, i]; m++)
+												for (int m = 0; m < -steps[l, i]; m++)
 												{
 													// Negative steps are plotted as negative speed and
 													// decrement the position count. Time still advances
 													// by 1 / speed, unchanged.
-													this.chart_MgLineCurve.Series[l].Points.AddXY(array21[l], -array17[l, i]);
-													array20[l] -= 1.0;
-													this.chart_MgLineCurve.Series[3 + l].Points.AddXY(array21[l], array20[l] * array19[l]);
-													array21[l] += 1.0 / array17[l, i];
+													this.chart_MgLineCurve.Series[l].Points.AddXY(times[l], -speeds[l, i]);
+													stepTotals[l] -= 1.0;
+													this.chart_MgLineCurve.Series[3 + l].Points.AddXY(times[l], stepTotals[l] * ratios[l]);
+													times[l] += 1.0 / speeds[l, i];
 												}
 											}
-											if (array21[l] > num27)
+											if (times[l] > sectionEnd)
 											{
-												num27 = array21[l];
+												sectionEnd = times[l];
 											}
 										}
-										num26 = num27;
+										sectionStart = sectionEnd;
 										i++;
 									}
 									// The s values are raw signed step totals. The plotted
@@ -595,13 +595,13 @@ namespace IxsaNor
 									this.textBox_MgLineCurve_Len.Text = string.Concat(new object[]
 									{
 										"s[0]: ",
-										array20[0],
+										stepTotals[0],
 										"  s[1]: ",
-										array20[1],
+										stepTotals[1],
 										"  s[2]: ",
-										array20[2],
+										stepTotals[2],
 										"  section: ",
-										num17 + this.receiveBuffer[10],
+										sectionCount + this.receiveBuffer[10],
 										"  idxS0: ",
 										num19,
 										"  idxS1: ",
@@ -625,10 +625,10 @@ namespace IxsaNor
 									MessageBox.Show("曲线发生错误", "ERROR");
 									return;
 								}
-								num17 += this.receiveBuffer[10];
+								sectionCount += this.receiveBuffer[10];
 								break;
 							}
-							else if (num18 == 2)
+							else if (resp == 2)
 							{
 								return;
 							}
